@@ -27,6 +27,8 @@ public class CarAI : AI {
 	void Awake () {
 		roadWay = RoadSetting.Instance.roadWay;
 		rig = GetComponent<Rigidbody>();
+		lightRed = transform.Find("lightRed").gameObject;
+		lightYellow = transform.Find("lightYellow").gameObject;
 
 	}
 
@@ -125,6 +127,7 @@ public class CarAI : AI {
 			change = true;
 			restimer=10000;
 			RandomWay();
+			YellowLight();
 		}
 		transform.Translate(Vector3.forward *speed*Time.deltaTime);
 		if(change){

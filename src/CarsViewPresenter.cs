@@ -23,6 +23,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
             soundManager.PlayBGM("music_muscle");
         }
         GameMgr.Instance.menuBack = true;
+        if (!GameMgr.Instance.isShowSign)
+            ShowSign();
     }
 
     protected override void Execute(ViewEvent ve, object o)
@@ -415,6 +417,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
                 ViewPresenterMono<CarsViewPresenter,CarsView>.Instance.UpdateCoin();
                 break;
         }
+        UpdateTickets();
     }
 
     public void ShowSign()

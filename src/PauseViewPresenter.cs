@@ -57,6 +57,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
 
     void LoadScene(bool b)
     {
+        Time.timeScale = 1;
         if ( b)
         {
             SceneManager.LoadScene(GameMgr.Instance.garageName);

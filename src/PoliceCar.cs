@@ -141,6 +141,7 @@ public class PoliceCar : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "AI")
 		{
+			StartCoroutine(HideCar(col.gameObject));
 		}
 	}
 	

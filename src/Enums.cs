@@ -1,0 +1,9 @@
+public enum AIType
+{
+    Vertical, Chanage
+}
+
+public enum Way
+{
+    One, Two, Three, Foure
+}

@@ -1,0 +1,8 @@
+public class TipView : ViewMono
+{
+    protected override void Awake()
+    {
+        base.Awake();
+        this.gameObject.AddComponent<TipViewPresenter>();
+    }
+}
