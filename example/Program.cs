@@ -83,13 +83,13 @@ public static class Program
             Console.WriteLine(view.GetType().Name + ": " + string.Join(" ", parts));
         }
         SoundManager sound = SoundManager.Instance;
-        string music = sound.musicAudioCSource.isPlaying ? sound.musicAudioCSource.clip.name : "off";
-        string audio = "music " + music + (SetManager.Instance.SoundMute ? " (muted)" : "") + "; sound " + (sound.audioSource.clip ? sound.audioSource.clip.name : "none");
+        string audio = " music=" + (sound.musicAudioCSource.isPlaying ? sound.musicAudioCSource.clip.name : "off")
+            + " sound=" + (sound.audioSource.clip ? sound.audioSource.clip.name : "none") + (SetManager.Instance.SoundMute ? " muted" : "");
         if (SceneManager.GetActiveScene().name == GameMgr.Instance.garageName)
         {
             PlayShare car = Shown<PlayShare>().FirstOrDefault();
-            Console.WriteLine("garage: car " + (car ? car.name + " " + car.bodyMaterial.GetColor("_DiffuseColor") : "none")
-                + "; map " + MapManager.Instance.currentMap.Id + " " + MapManager.Instance.currentMap.type + "; " + audio);
+            Console.WriteLine("garage: car=" + (car ? car.name : "none") + " map=" + MapManager.Instance.currentMap.Id + " mode=" + MapManager.Instance.currentMap.type
+                + audio + (car ? " colour " + car.bodyMaterial.GetColor("_DiffuseColor") : ""));
             return;
         }
         LineCarControl player = GameMgr.Instance.lineCarControl;
@@ -97,8 +97,8 @@ public static class Program
             return;
         Vector3 pos = player.transform.position;
         PoliceCar police = Shown<PoliceCar>().FirstOrDefault();
-        Console.WriteLine("race: " + GameMgr.Instance.GameState + " speed " + (int)player.CurrentSpeed + " gear " + player.gear + " at " + pos
-            + " nitro " + Math.Round(player.full, 1) + " camera " + Camera.main.transform.parent.name + " police " + (police ? (police.transform.position - pos).ToString() : "none") + "; " + audio);
-        Console.WriteLine("traffic:" + string.Concat(Shown<CarAI>().Select(c => " " + (c.transform.position - pos))));
+        Console.WriteLine("race: state=" + GameMgr.Instance.GameState + " x=" + pos.x.ToString("F2") + " z=" + pos.z.ToString("F2") + " nitro=" + player.full.ToString("F1")
+            + " camera=" + Camera.main.transform.parent.name + " police=" + (police ? (police.transform.position.z - pos.z).ToString("F1") : "none") + audio);
+        Console.WriteLine("traffic:" + string.Concat(Shown<CarAI>().Select(c => " " + c.transform.position.x.ToString("F2") + "/" + (c.transform.position.z - pos.z).ToString("F1"))));
     }
 }
