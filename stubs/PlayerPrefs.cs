@@ -35,10 +35,4 @@ public static class PlayerPrefs
     }
 
     public static void SetColor(string key, Color c) => Set(key, "color", $"{S(c.r)} {S(c.g)} {S(c.b)} {S(c.a)}");
-
-    public static void DeleteAll()
-    {
-        d = new();
-        File.Delete(F);
-    }
 }
