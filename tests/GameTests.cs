@@ -111,9 +111,9 @@ public class GameTests
     }
 
     [Fact]
-    public void DrivingShowsSpeedGearDistanceAndScoreAndSteers()
+    public void DrivingShowsSpeedGearDistanceAndScoreSteersBrakesNitroAndHorn()
     {
-        string[] s = new Game().Run([.. ToRace, "btnLoadScene", "2", "btnThrottleG down", "300", "btnSteerLeft down", "10", "btnSteerLeft up", "btnThrottleG up", "btnBrakeG down", "50"]);
+        string[] s = new Game().Run([.. ToRace, "btnLoadScene", "2", "btnThrottleG down", "300", "btnSteerLeft down", "10", "btnSteerLeft up", "btnThrottleG up", "btnBrakeG down", "50", "btnBrakeG up", "btnFull down", "50", "btnHorn"]);
         string driving = s[6];
         Assert.True(Int(driving, "GameInfoView", "txtCurrentSpeed") > 50);
         Assert.True(Int(driving, "GameInfoView", "txtCurrentGear") > 1);
@@ -121,15 +121,9 @@ public class GameTests
         Assert.True(Int(driving, "GameInfoView", "txtScore") > 0);
         Assert.True(float.Parse(Value(s[8], "race", "x")) < -1);
         Assert.True(Int(s[12], "GameInfoView", "txtCurrentSpeed") < Int(driving, "GameInfoView", "txtCurrentSpeed"));
-    }
-
-    [Fact]
-    public void NitroEmptiesItsTankAndTheHornSounds()
-    {
-        string[] s = new Game().Run([.. ToRace, "btnLoadScene", "2", "btnFull down", "100", "btnHorn"]);
-        Assert.True(float.Parse(Value(s[6], "race", "nitro")) < 4);
-        Assert.True(Int(s[6], "GameInfoView", "txtCurrentSpeed") > 0);
-        Assert.Contains("sound=Car_Horn2", s[7]);
+        Assert.True(float.Parse(Value(s[15], "race", "nitro")) < 4);
+        Assert.True(Int(s[15], "GameInfoView", "txtCurrentSpeed") > Int(s[12], "GameInfoView", "txtCurrentSpeed"));
+        Assert.Contains("sound=Car_Horn2", s[16]);
     }
 
     [Fact]
