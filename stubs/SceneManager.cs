@@ -12,8 +12,7 @@ public struct Scene
 
 public enum LoadSceneMode
 {
-    Single,
-    Additive
+    Single
 }
 
 public static class SceneManager

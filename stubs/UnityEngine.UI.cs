@@ -28,7 +28,6 @@ namespace UnityEngine.UI
         {
             Action a;
             public void AddListener(Action call) => a += call;
-            public void RemoveAllListeners() => a = null;
             public void Invoke() => a?.Invoke();
         }
     }

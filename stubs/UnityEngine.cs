@@ -21,7 +21,6 @@ public class Object
     }
     public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
-    public static T Instantiate<T>(T original) where T : Object => (T)Copy(original, null, null);
     public static Object Instantiate(Object original) => Copy(original, null, null);
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Copy(original, position, rotation);
 
@@ -161,7 +160,6 @@ public class GameObject : Object
     }
 
     public T GetComponent<T>() => comps.OfType<T>().FirstOrDefault();
-    public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
     public T[] GetComponentsInChildren<T>(bool includeInactive = false)
     {
@@ -355,8 +353,8 @@ public static class Engine
                 }
                 else if (fresh)
                 {
-                    Send(a.go, "OnCollisionEnter", new Collision { gameObject = b.go, collider = b, transform = b.transform });
-                    Send(b.go, "OnCollisionEnter", new Collision { gameObject = a.go, collider = a, transform = a.transform });
+                    Send(a.go, "OnCollisionEnter", new Collision { gameObject = b.go });
+                    Send(b.go, "OnCollisionEnter", new Collision { gameObject = a.go });
                 }
             }
     }
@@ -386,8 +384,6 @@ public class Transform : Component
     public Vector3 right => rotation * Vector3.right;
     public Vector3 forward => rotation * Vector3.forward;
     public Vector3 up => rotation * Vector3.up;
-    public int childCount => ch.Count;
-    public Transform GetChild(int i) => ch[i];
     public Transform Find(string name) => ch.FirstOrDefault(c => c.go.n == name);
     public void Translate(Vector3 v) => position += rotation * v;
     public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
@@ -430,18 +426,14 @@ public struct Vector3
 {
     public float x, y, z;
     public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
-    public static readonly Vector3 zero = new(0, 0), one = new(1, 1, 1), forward = new(0, 0, 1), back = new(0, 0, -1),
-        up = new(0, 1), down = new(0, -1), left = new(-1, 0), right = new(1, 0);
+    public static readonly Vector3 zero = new(0, 0), one = new(1, 1, 1), forward = new(0, 0, 1),
+        up = new(0, 1), left = new(-1, 0), right = new(1, 0);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator -(Vector3 a) => new(-a.x, -a.y, -a.z);
     public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
     public static Vector3 operator *(float f, Vector3 a) => a * f;
     public static Vector3 operator /(Vector3 a, float f) => new(a.x / f, a.y / f, a.z / f);
-    public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
-    public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-    public override bool Equals(object o) => o is Vector3 v && v == this;
-    public override int GetHashCode() => (x, y, z).GetHashCode();
     public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
     public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
@@ -510,7 +502,6 @@ public struct Quaternion
 
 public static class Mathf
 {
-    public const float PI = MathF.PI;
     public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
     public static float Min(float a, float b) => Math.Min(a, b);
     public static int Min(int a, int b) => Math.Min(a, b);
@@ -520,9 +511,6 @@ public static class Mathf
     public static int Clamp(int v, int a, int b) => v < a ? a : v > b ? b : v;
     public static float Clamp01(float v) => Clamp(v, 0, 1);
     public static float Abs(float f) => Math.Abs(f);
-    public static float Sign(float f) => f >= 0 ? 1 : -1;
-    public static float Round(float f) => MathF.Round(f);
-    public static float Sqrt(float f) => MathF.Sqrt(f);
     public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
 }
 
@@ -538,11 +526,7 @@ public struct Color
     public float r, g, b, a;
     public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
     public static readonly Color white = new(1, 1, 1), black = new(0, 0, 0), red = new(1, 0, 0), green = new(0, 1, 0),
-        blue = new(0, 0, 1), yellow = new(1, 0.92f, 0.016f), gray = new(0.5f, 0.5f, 0.5f);
-    public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
-    public static bool operator !=(Color x, Color y) => !(x == y);
-    public override bool Equals(object o) => o is Color c && c == this;
-    public override int GetHashCode() => (r, g, b, a).GetHashCode();
+        blue = new(0, 0, 1), yellow = new(1, 0.92f, 0.016f);
     public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 }
 
@@ -558,7 +542,6 @@ public static class Time
     internal static double t;
     public static float deltaTime => dt;
     public static float timeScale { get; set; } = 1;
-    public static float time => (float)t;
 }
 
 public class Collider : Component
@@ -574,8 +557,6 @@ public class BoxCollider : Collider
 public class Collision
 {
     public GameObject gameObject;
-    public Collider collider;
-    public Transform transform;
 }
 
 public class Rigidbody : Component
@@ -617,7 +598,6 @@ public class AudioSource : Behaviour
     public bool isPlaying { get; private set; }
     public void Play() => isPlaying = true;
     public void Stop() => isPlaying = false;
-    public void PlayOneShot(AudioClip clip) { }
 }
 
 public struct Keyframe
