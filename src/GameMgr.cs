@@ -41,7 +41,6 @@ public class GameMgr : Singleton<GameMgr>
         GameInfoViewPresenter info = ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance;
         info.ShowPanel();
         info.ShowTimeOrDisantce(MapManager.Instance.currentMap.type == Map.Type.Timer);
-        info.ShowOrHideHighSpeed(false);
         ViewPresenterMono<GameViewPresenter, GameView>.Instance.ShowPanel();
     }
 
