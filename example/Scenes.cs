@@ -124,6 +124,7 @@ public static class Scenes
         }
 
         GameObject ai = Box("AICar", "AI", holder.transform, Vector3.zero, new Vector3(2, 1.5f, 4.5f), false);
+        ai.layer = 8; // the traffic's layer, on which each car's rays look for the cars around it
         ai.AddComponent<Rigidbody>();
         ai.AddComponent<CarAI>();
         Ui(ai.transform, "lightRed").SetActive(false);
@@ -228,7 +229,7 @@ public static class Scenes
         InputSystem input = new GameObject("InputSystem").AddComponent<InputSystem>();
         input.controllers = new[] { game.transform.Find("ctrlTilt").gameObject, game.transform.Find("ctrlButtons").gameObject, game.transform.Find("ctrlWheel").gameObject };
 
-        foreach (float z in new[] { 400f, 1200f, 2400f })
+        foreach (float z in new[] { 150f, 1200f, 2400f })
             Box("AddTime", "Untagged", null, new Vector3(0, 0, z), new Vector3(14, 4, 60), true).AddComponent<AddTime>();
 
         Transform roads = new GameObject("Roads").transform;

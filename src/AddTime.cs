@@ -2,12 +2,16 @@ using UnityEngine;
 
 public class AddTime : MonoBehaviour {
 	void OnTriggerEnter (Collider col) {
+		if(col.tag != "Player")
+			return;
 		GameMgr.Instance.addTime = true;
 		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgColorBgColor(Color.green);
 	}
 	
 	void OnTriggerExit(Collider col)
 	{
+		if(col.tag != "Player")
+			return;
 		GameMgr.Instance.addTime = false;
 		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgColorBgColor(Color.white);
 	}

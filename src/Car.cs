@@ -1,5 +1,5 @@
 using UnityEngine;
-using PreviewLabs;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 /// <summary>
 /// A player car; its colour, lock and levels are kept in the prefs.

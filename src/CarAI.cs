@@ -29,6 +29,7 @@ public class CarAI : AI {
 		rig = GetComponent<Rigidbody>();
 		lightRed = transform.Find("lightRed").gameObject;
 		lightYellow = transform.Find("lightYellow").gameObject;
+		lm = 1 << gameObject.layer;
 
 	}
 
@@ -240,14 +241,14 @@ public class CarAI : AI {
 	private void RayHit()
 	{
 		RaycastHit hit;
-		if(Physics.Raycast(transform.position,Vector3.forward,out hit,10,lm))
+		if(Physics.Raycast(transform.position,transform.forward,out hit,10,lm))
 		{
 			minSpeed = true;
 		}else{
 			minSpeed = false;
 		}
 		
-		if(Physics.Raycast(transform.position,-Vector3.forward,out hit,10,lm))
+		if(Physics.Raycast(transform.position,-transform.forward,out hit,10,lm))
 		{
 			addSpeed = true;
 		}

@@ -340,7 +340,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
 
     public void BonusStart()
     {
-        if (PlayerManager.Instance.GetTickets(1))
+        if (ViewComponent.bonus.IsOK && PlayerManager.Instance.GetTickets(1))
         {
             if (ViewComponent.bonus.IsOK)
             {
@@ -442,7 +442,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
             return true;
         if (time.Day > PlayerManager.Instance.player.Day)
         {
-            int a = 24 - time.Hour;
+            int a = (time.Day - PlayerManager.Instance.player.Day) * 24 - PlayerManager.Instance.player.Hour;
             int b = time.Hour;
             if (a + b > 24)
                 return true;

@@ -35,7 +35,8 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView> {
                 break;
             
             case ViewEvent.Horn:
-                SoundManager.Instance.PlayAudio("Car_Horn2");
+                if (bool.Parse(o.ToString()))
+                    SoundManager.Instance.PlayAudio("Car_Horn2");
                 break;
             
             case ViewEvent.CameraChange:

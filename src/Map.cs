@@ -1,4 +1,4 @@
-using PreviewLabs;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 public class Map
 {

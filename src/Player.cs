@@ -1,4 +1,4 @@
-using PreviewLabs;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 /// <summary>
 /// The player's saved data: every property is read from and written to the prefs.

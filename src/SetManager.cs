@@ -1,5 +1,5 @@
 using UnityEngine;
-using PreviewLabs;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
 using System.Collections.Generic;
 
 /// <summary>

@@ -58,6 +58,7 @@ public class Object
     {
         var c = new GameObject(g.n, g.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
         c.tag = g.tag;
+        c.layer = g.layer;
         c.activeSelf = parent != null && g.activeSelf;
         c.transform.SetParent(parent, false);
         map[g] = c;
@@ -124,6 +125,7 @@ public class GameObject : Object
     internal List<Component> comps = new();
     internal bool keep;
     public string tag = "Untagged";
+    public int layer;
     public Transform transform { get; }
     public bool activeSelf { get; internal set; } = true;
     public bool activeInHierarchy => activeSelf && (transform.p == null || transform.p.go.activeInHierarchy);
@@ -578,10 +580,33 @@ public struct LayerMask
 
 public static class Physics
 {
+    /// <summary>The nearest box on the mask's layers along the ray; a box the ray starts in is not hit.</summary>
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask)
     {
-        hit = default;
-        return false;
+        hit = new RaycastHit { distance = float.MaxValue };
+        foreach (var c in Engine.Live().OfType<Collider>())
+        {
+            if (!Engine.Ok(c) || (layerMask & 1 << c.go.layer) == 0)
+                continue;
+            Vector3 v = origin - c.transform.position - c.center;
+            float[] o = { v.x, v.y, v.z }, dir = { direction.x, direction.y, direction.z }, half = { c.size.x / 2, c.size.y / 2, c.size.z / 2 };
+            float near = 0, far = maxDistance;
+            for (int i = 0; i < 3; i++)
+            {
+                float d = dir[i], h = half[i];
+                if (d == 0 && Math.Abs(o[i]) > h)
+                    far = -1;
+                else if (d != 0)
+                {
+                    float t1 = (-h - o[i]) / d, t2 = (h - o[i]) / d;
+                    near = Math.Max(near, Math.Min(t1, t2));
+                    far = Math.Min(far, Math.Max(t1, t2));
+                }
+            }
+            if (near > 0 && near <= far && near < hit.distance)
+                hit.distance = near;
+        }
+        return hit.distance <= maxDistance;
     }
 }
 

@@ -94,6 +94,10 @@ public class GameTests
         Assert.DoesNotContain("[btnSign", s[2]);
         Assert.Equal(5000, Int(s[3], "CarsView", "txtCoin"));
         Assert.Contains("SignDay\tint\t2", File.ReadAllText(game.Prefs));
+        DateTime signed = DateTime.Today.AddHours(DateTime.Now.Hour - 23);
+        string[] early = new Game("SignDay int 1", $"Year int {signed.Year}", $"Month int {signed.Month}", $"Day int {signed.Day}", $"Hour int {signed.Hour}").Run();
+        if (signed.Month == DateTime.Now.Month)
+            Assert.DoesNotContain("[btnSign", early[0]);
     }
 
     [Fact]
@@ -113,7 +117,7 @@ public class GameTests
     [Fact]
     public void DrivingShowsSpeedGearDistanceAndScoreSteersBrakesNitroAndHorn()
     {
-        string[] s = new Game().Run([.. ToRace, "btnLoadScene", "2", "btnThrottleG down", "300", "btnSteerLeft down", "10", "btnSteerLeft up", "btnThrottleG up", "btnBrakeG down", "50", "btnBrakeG up", "btnFull down", "50", "btnHorn"]);
+        string[] s = new Game().Run([.. ToRace, "btnLoadScene", "2", "btnThrottleG down", "300", "btnSteerLeft down", "10", "btnSteerLeft up", "btnThrottleG up", "btnBrakeG down", "50", "btnBrakeG up", "btnFull down", "50", "btnHorn down", "btnCamera", "btnHorn up"]);
         string driving = s[6];
         Assert.True(Int(driving, "GameInfoView", "txtCurrentSpeed") > 50);
         Assert.True(Int(driving, "GameInfoView", "txtCurrentGear") > 1);
@@ -124,17 +128,41 @@ public class GameTests
         Assert.True(float.Parse(Value(s[15], "race", "nitro")) < 4);
         Assert.True(Int(s[15], "GameInfoView", "txtCurrentSpeed") > Int(s[12], "GameInfoView", "txtCurrentSpeed"));
         Assert.Contains("sound=Car_Horn2", s[16]);
+        Assert.Contains("sound=click", s[18]);
     }
 
     [Fact]
     public void TrafficComesAheadAndIsRecycledBehind()
     {
-        string[] s = new Game().Run([.. ToRace, "btnSelectedType1", "btnLoadScene", "2", "btnSteerRight down", "100", "btnSteerRight up", .. Enumerable.Repeat("50", 30)]);
+        string[] s = null;
+        // The lanes are drawn at random: a few tries until a car comes the other way, on the left.
+        for (int run = 0; run < 5 && (s == null || !Line(s[5], "traffic").Contains(" -")); run++)
+            s = new Game().Run([.. ToRace, "btnSelectedType1", "btnLoadScene", "2", "btnSteerRight down", "100", "btnSteerRight up", .. Enumerable.Repeat("50", 30)]);
         List<float[]> cars = s.Skip(5).Select(screen => Line(screen, "traffic").Split(' ').Skip(1).Select(c => float.Parse(c.Split('/')[1])).ToArray()).ToList();
         Assert.All(cars, c => Assert.Equal(6, c.Length));
         Assert.All(cars[0], dz => Assert.True(dz > 60));
         Assert.Contains(cars, c => c.Any(dz => dz < 0));
         Assert.All(cars, c => Assert.All(c, dz => Assert.True(dz > -31)));
+    }
+
+    [Fact]
+    public void TrafficSlowsBehindACarAndSpeedsUpAheadOfOne()
+    {
+        Scenes.Register();
+        new GameObject("RoadSetting").AddComponent<RoadSetting>();
+        GameObject prefab = Resources.Load<GameObject>("AICar");
+        CarAI back = ((GameObject)UnityEngine.Object.Instantiate(prefab)).GetComponent<CarAI>();
+        CarAI front = ((GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(0, 0, 11.5f), Quaternion.identity)).GetComponent<CarAI>();
+        // And the oncoming pair in the next lane, turned round: the one further up the road is behind.
+        Quaternion round = Quaternion.Euler(0, 180, 0);
+        CarAI oncomingBack = ((GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(4, 0, 11.5f), round)).GetComponent<CarAI>();
+        CarAI oncomingFront = ((GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(4, 0, 0), round)).GetComponent<CarAI>();
+        back.speed = front.speed = oncomingBack.speed = oncomingFront.speed = 15;
+        Engine.RunFrames(20);
+        Assert.True(back.speed < 15);
+        Assert.True(front.speed > 15);
+        Assert.True(oncomingBack.speed < 15);
+        Assert.True(oncomingFront.speed > 15);
     }
 
     [Fact]
@@ -149,12 +177,14 @@ public class GameTests
     [Fact]
     public void TheTimerRunsDownGainsAtCheckpointsAndEndsTheRace()
     {
-        string[] s = new Game().Run([.. ToRace, "btnSelectedType2", "btnLoadScene", "2", .. Enumerable.Repeat("250", 40)]);
+        string[] s = new Game().Run([.. ToRace, "btnSelectedType2", "btnLoadScene", "2", .. Enumerable.Repeat("250", 14)]);
         int[] times = s.Skip(6).Select(screen => Int(screen, "GameInfoView", "txtTime")).ToArray();
         Assert.Equal(55, times[0]);
-        Assert.Contains(times.Zip(times.Skip(1)), p => p.Second > p.First);
+        Assert.DoesNotContain(times.Zip(times.Skip(1)), p => p.Second > p.First);
         Assert.Equal(0, times[^1]);
         Assert.Contains("OverView:", Last(s));
+        string[] d = new Game().Run([.. ToRace, "btnSelectedType2", "btnLoadScene", "2", "btnThrottleG down", "420", "btnThrottleG up", "btnBrakeG down", "200"]);
+        Assert.True(Int(d[^1], "GameInfoView", "txtTime") > Int(d[^2], "GameInfoView", "txtTime"));
     }
 
     [Fact]
