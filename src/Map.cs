@@ -1,4 +1,4 @@
-using PlayerPrefs = PreviewLabs.PlayerPrefs;
+using PreviewLabs;
 
 public class Map
 {

@@ -1,4 +1,4 @@
-using PlayerPrefs = PreviewLabs.PlayerPrefs;
+using PreviewLabs;
 
 /// <summary>
 /// The player's saved data: every property is read from and written to the prefs.
