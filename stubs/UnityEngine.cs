@@ -584,12 +584,13 @@ public static class Physics
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask)
     {
         hit = new RaycastHit { distance = float.MaxValue };
+        float[] dir = { direction.x, direction.y, direction.z };
         foreach (var c in Engine.Live().OfType<Collider>())
         {
             if (!Engine.Ok(c) || (layerMask & 1 << c.go.layer) == 0)
                 continue;
             Vector3 v = origin - c.transform.position - c.center;
-            float[] o = { v.x, v.y, v.z }, dir = { direction.x, direction.y, direction.z }, half = { c.size.x / 2, c.size.y / 2, c.size.z / 2 };
+            float[] o = { v.x, v.y, v.z }, half = { c.size.x / 2, c.size.y / 2, c.size.z / 2 };
             float near = 0, far = maxDistance;
             for (int i = 0; i < 3; i++)
             {
