@@ -74,15 +74,15 @@ public class Bonus : MonoBehaviour
     /// </summary>
     public void Check()
     {
-        int num = 0;
+        int nearest = 0;
         for (int i = 0; i < imgBonus.Length; i++)
         {
-            if (Vector3.Distance(check.transform.position, imgBonus[i].transform.position) < Vector3.Distance(check.transform.position, imgBonus[num].transform.position))
+            if (Vector3.Distance(check.transform.position, imgBonus[i].transform.position) < Vector3.Distance(check.transform.position, imgBonus[nearest].transform.position))
             {
-                num = i;
+                nearest = i;
             }
         }
-        ShowAward(imgBonus[num].rectTransform);
+        ShowAward(imgBonus[nearest].rectTransform);
     }
 
     /// <summary>

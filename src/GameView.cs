@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class GameView : ViewMono
 {
@@ -106,8 +105,6 @@ public class GameView : ViewMono
         BTN(go, true);
     }
 
-    static Dictionary<string, int> lg;
-    static Dictionary<string, int> lh;
     /// <summary>
     /// Update the full image for car full state.
     /// </summary>
