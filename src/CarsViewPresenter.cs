@@ -77,8 +77,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
                 break;
            
             case ViewEvent.Upgrade: 
-                int whichattribute = (int)o;
-                Upgrade(whichattribute);
+                Upgrade((int)o);
                 break;
             
             case ViewEvent.Bonus:
@@ -116,13 +115,11 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter,CarsView>
                 break;
             
             case ViewEvent.Game2:
-                string packageName2 = "com.car.racer.traffic.crazy";
-                GameManager.OpenDownload(packageName2);
+                GameManager.OpenDownload("com.car.racer.traffic.crazy");
                 break;
             
             case ViewEvent.Sign:
-                int day = (int)o;
-                GetSignAward(day);
+                GetSignAward((int)o);
                 break;
         }
         SoundManager.Instance.PlayAudio("click");

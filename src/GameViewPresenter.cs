@@ -7,13 +7,11 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView> {
         switch (ve)
         {
             case ViewEvent.Left:
-            bool flag = bool.Parse(o.ToString());
-                UseLeftController(flag);
+                UseLeftController(bool.Parse(o.ToString()));
                 break;
 
             case ViewEvent.Right:
-            bool b = bool.Parse(o.ToString());
-                UseRightController(b);
+                UseRightController(bool.Parse(o.ToString()));
                 break;
             
             case ViewEvent.Brake:
@@ -40,8 +38,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView> {
                 break;
             
             case ViewEvent.CameraChange:
-                bool flagCameraParent = (bool)o;
-                if (flagCameraParent)
+                if ((bool)o)
                 {
                     GameMgr.Instance.SetCameraParent();
                 }

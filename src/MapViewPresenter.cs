@@ -32,18 +32,15 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
                 break;
 
             case ViewEvent.SelectedMap:
-                int indexMap = (int)o;
-                SelectedMap(indexMap);
+                SelectedMap((int)o);
                 break;
 
             case ViewEvent.SelectedType:
-                int indexType = (int)o;
-                SelectedType(indexType);
+                SelectedType((int)o);
                 break;
             
             case ViewEvent.Locked:
-                int index = (int)o;
-                UnLockedMap(index);
+                UnLockedMap((int)o);
                 break;
             
             case ViewEvent.FreeCoins:

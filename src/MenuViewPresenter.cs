@@ -74,8 +74,7 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter,MenuView>
                 break;
             
             case ViewEvent.Game1:
-                string packageName1 = "com.car.racer.traffic.crazy";
-                GameManager.OpenDownload(packageName1);
+                GameManager.OpenDownload("com.car.racer.traffic.crazy");
                 break;
         }
         SoundManager.Instance.PlayAudio("click");

@@ -23,8 +23,7 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter,OverView>
                 break;
                 
             case ViewEvent.Game1:
-                string packageName1 = "com.car.racer.traffic.crazy";
-                GameManager.OpenDownload(packageName1);
+                GameManager.OpenDownload("com.car.racer.traffic.crazy");
                 break;
             case ViewEvent.Rate:
                 GameManager.RateGame();

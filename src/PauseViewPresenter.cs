@@ -8,8 +8,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
         switch (ve)
         {
             case ViewEvent.LoadScene:
-                bool flag = (bool)o;
-                LoadScene(flag);
+                LoadScene((bool)o);
                 break;
 
             case ViewEvent.Resume:
@@ -34,14 +33,12 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
                 break;
             
             case ViewEvent.ControlChange:
-                int control = (int)o;
-                SetManager.Instance.ControlType = control;
+                SetManager.Instance.ControlType = (int)o;
                 SetDefController();
                 break;
             
             case ViewEvent.Game1:
-                string packageName1 = "com.car.racer.traffic.crazy";
-                GameManager.OpenDownload(packageName1);
+                GameManager.OpenDownload("com.car.racer.traffic.crazy");
                 break;
             
             case ViewEvent.Rank:
@@ -104,8 +101,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter,PauseView
 
     public void SetDefController()
     {
-        int t = SetManager.Instance.ControlType;
-        switch (t)
+        switch (SetManager.Instance.ControlType)
         {
             case 0:
                 SetTiltController();
