@@ -5,7 +5,7 @@ public class AddTime : MonoBehaviour {
 		if(col.tag != "Player")
 			return;
 		GameMgr.Instance.addTime = true;
-		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgColorBgColor(Color.green);
+		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgTimeBgColor(Color.green);
 	}
 	
 	void OnTriggerExit(Collider col)
@@ -13,7 +13,7 @@ public class AddTime : MonoBehaviour {
 		if(col.tag != "Player")
 			return;
 		GameMgr.Instance.addTime = false;
-		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgColorBgColor(Color.white);
+		ViewPresenterMono<GameInfoViewPresenter,GameInfoView>.Instance.SetImgTimeBgColor(Color.white);
 	}
 
 	void Update () {

@@ -42,7 +42,7 @@ public class GameInfoViewPresenter : ViewPresenterMono<GameInfoViewPresenter,Gam
         ViewComponent.ShowTimeOrDisantce(b);
     }
 
-    public void SetImgColorBgColor(Color c)
+    public void SetImgTimeBgColor(Color c)
     {
         ViewComponent.ImgTimeBgColor = c;
     }

@@ -21,7 +21,7 @@ public class OverView : ViewMono
     /// <summary>
     /// Shows the results.
     /// </summary>
-    public void Show2()
+    public void ShowResult()
     {
         ImgDict["imgResult"].gameObject.SetActive(true);
     }

@@ -48,7 +48,7 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter,OverView>
 
     public void Show()
     {
-        ViewComponent.Show2();
+        ViewComponent.ShowResult();
     }
     
     public int Score()
